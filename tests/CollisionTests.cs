@@ -1,0 +1,36 @@
+using System;
+using UnityEngine;
+using CharacterEngine.Primitives;
+using Xunit;
+
+public class CollisionTests
+{
+    public CollisionTests()
+    {
+        World.Clear();
+    }
+
+    [Fact]
+    public void ResolveCollisionPushesAlongTheSmallestOverlap()
+    {
+        CECollider a = new CECollider(Scene.Box(new Vector3(0, 0, 0), new Vector2(1, 1)));
+        CECollider b = new CECollider(Scene.Box(new Vector3(0.8f, 0.1f, 0), new Vector2(1, 1)));
+
+        CECollision collision = CECollision.ResolveCollision(a, b);
+
+        Assert.Equal(0.2f, Math.Abs(collision.impulse.x), 0.0001f);
+        Assert.Equal(0, collision.impulse.y, 0.0001f);
+    }
+
+    [Fact]
+    public void ContainsPointTurnsThePointWithTheBox()
+    {
+        BoxCollider2D turned = Scene.Box(new Vector3(0, 0, 0), new Vector2(2, 2));
+        // 45 degrees around z
+        turned.transform.rotation = new Quaternion(0, 0, MathF.Sin(MathF.PI / 8), MathF.Cos(MathF.PI / 8));
+        CECollider box = new CECollider(turned);
+
+        Assert.True(box.ContainsPoint(new Vector2(1.2f, 0)));
+        Assert.False(box.ContainsPoint(new Vector2(0.9f, 0.9f)));
+    }
+}
