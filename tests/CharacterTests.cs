@@ -19,6 +19,7 @@ public class CharacterTests
         character.transform.position = position;
         character.AddComponent<BoxCollider2D>();
         character.AddComponent<CEController>();
+        character.AddComponent<Player>();
         return character.transform;
     }
 
@@ -34,5 +35,35 @@ public class CharacterTests
 
         Scene.Frames(20);
         Assert.Equal(bottom, character.position.y - 0.5f, 0.001f);
+    }
+
+    [Theory]
+    [InlineData(-1, -1)]
+    [InlineData(1, 1)]
+    [InlineData(0.2f, 0)]
+    public void PlayerWalksTheWayOfTheAxisPastItsThreshold(float horizontal, int way)
+    {
+        Scene.Box(new Vector3(0, 0, 0), new Vector2(200, 1));
+        Transform character = Character(new Vector3(0, 1, 0));
+        Input.SetAxis("Horizontal", horizontal);
+
+        Scene.Frames(20);
+
+        Assert.Equal(way, System.Math.Sign(character.position.x));
+        Assert.InRange(character.position.y - 0.5f, 0.5f, 0.51f);
+    }
+
+    [Fact]
+    public void CharacterStopsAgainstAWallOnTheGround()
+    {
+        Scene.Box(new Vector3(0, 0, 0), new Vector2(40, 1));
+        Scene.Box(new Vector3(5, 1.5f, 0), new Vector2(1, 2));
+        Transform character = Character(new Vector3(0, 1, 0));
+        Input.SetAxis("Horizontal", 1);
+
+        Scene.Frames(60);
+
+        Assert.InRange(character.position.x + 0.5f, 4.49f, 4.5f);
+        Assert.InRange(character.position.y - 0.5f, 0.5f, 0.51f);
     }
 }

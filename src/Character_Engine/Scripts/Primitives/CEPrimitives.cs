@@ -56,7 +56,6 @@ namespace CharacterEngine.Primitives
         void GravityStep()
         {
             velocity.y += Gravity * controller.weight * Time.deltaTime * 1.2f;
-            velocity.x = 10; // for testing
         }
 
         void CollisionStep()
