@@ -33,4 +33,16 @@ public class CollisionTests
         Assert.True(box.ContainsPoint(new Vector2(1.2f, 0)));
         Assert.False(box.ContainsPoint(new Vector2(0.9f, 0.9f)));
     }
+
+    [Fact]
+    public void ClosestPointsLieOnThePlaneAndOnTheBoxEdge()
+    {
+        CECollider box = new CECollider(Scene.Box(new Vector3(0, 0, 0), new Vector2(2, 2)));
+
+        Vector2 onPlane = CECollision.ClosestVectorToPlane(new Vector2(3, 5), new Vector2(0, 1), new Vector2(0, 0));
+        Vector2 onEdge = CECollision.ClosestPointInBounds(box, new Vector2(0.2f, 0.7f));
+
+        Assert.Equal("(3.00, 0.00, 0.00)", ((Vector3)onPlane).ToString());
+        Assert.Equal("(0.20, 1.00, 0.00)", ((Vector3)onEdge).ToString());
+    }
 }

@@ -83,7 +83,7 @@ namespace CharacterEngine.Primitives
             Vector2 tangent = Vector3.Cross(normal, Vector3.forward);
             Vector2 dif = position - p;
 
-            return p + (Vector2)Vector3.Project(dif, tangent);
+            return p + (Vector2)Vector3.Project(dif, normal);
         }
 
     }
