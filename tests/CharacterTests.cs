@@ -1,3 +1,4 @@
+using System;
 using UnityEngine;
 using CharacterEngine.Controller;
 using Xunit;
@@ -49,7 +50,7 @@ public class CharacterTests
 
         Scene.Frames(20);
 
-        Assert.Equal(way, System.Math.Sign(character.position.x));
+        Assert.Equal(way, Math.Sign(character.position.x));
         Assert.InRange(character.position.y - 0.5f, 0.5f, 0.51f);
     }
 

@@ -1,3 +1,4 @@
+using System;
 using System.IO;
 using UnityEngine;
 using Xunit;
@@ -54,10 +55,10 @@ public class ScriptTests
         script.c1 = Scene.Box(new Vector3(2, 0, 0), new Vector2(1, 1));
         script.c2 = Scene.Box(new Vector3(0, -2, 0), new Vector2(2, 2));
         StringWriter output = new StringWriter();
-        TextWriter console = System.Console.Out;
-        System.Console.SetOut(output);
+        TextWriter console = Console.Out;
+        Console.SetOut(output);
         World.Frame();
-        System.Console.SetOut(console);
+        Console.SetOut(console);
 
         // the axis is (0.6, 0.8): c spans -0.7 to 0.7 on it, c1 0.5 to 1.9, c2 -3 to -0.2
         Assert.Equal(
