@@ -25,8 +25,7 @@ public class Program
         Box("ground", new Vector3(0, 0, 0), new Vector2(20, 1), 0);
         Box("wall", new Vector3(6, 1.5f, 0), new Vector2(1, 2), 0);
 
-        // on a layer of its own, since its BoxCast looks only at Default
-        GameObject character = new GameObject("character") { layer = 8 };
+        GameObject character = new GameObject("character");
         character.transform.position = new Vector3(0, 3, 0);
         character.AddComponent<BoxCollider2D>();
         character.AddComponent<CEController>();

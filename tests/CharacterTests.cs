@@ -13,10 +13,9 @@ public class CharacterTests
         World.Clear();
     }
 
-    // the character's own layer: its BoxCast looks only at Default
     static Transform Character(Vector3 position)
     {
-        GameObject character = new GameObject("character") { layer = 8 };
+        GameObject character = new GameObject("character");
         character.transform.position = position;
         character.AddComponent<BoxCollider2D>();
         character.AddComponent<CEController>();

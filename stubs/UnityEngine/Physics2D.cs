@@ -6,6 +6,9 @@ namespace UnityEngine
 {
     public class Collider2D : Component
     {
+        // line casts pass through a disabled collider
+        public bool enabled = true;
+
         public Bounds bounds => new Bounds { center = transform.position };
     }
 
@@ -41,7 +44,7 @@ namespace UnityEngine
             float first = float.MaxValue;
             foreach (BoxCollider2D box in World.components.OfType<BoxCollider2D>())
             {
-                if ((layerMask & 1 << box.gameObject.layer) == 0)
+                if (!box.enabled || (layerMask & 1 << box.gameObject.layer) == 0)
                     continue;
                 float? entry = Entry(box, start, end);
                 if (entry < first)

@@ -176,6 +176,7 @@ namespace CharacterEngine.Primitives
 
             CECollision result = new CECollision();
             RaycastHit2D hit = new(){};
+            collider.enabled = false;
             for(int i = 0; i < edges.GetLength(0); i++)
             {
                 hit = Physics2D.Linecast(GetPoint(edges[i, 0], position), GetPoint(edges[i, 1], position), layerMask);
@@ -184,6 +185,7 @@ namespace CharacterEngine.Primitives
                 if(hit)
                     break;
             }
+            collider.enabled = true;
 
             if(hit)
             {
