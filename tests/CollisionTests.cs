@@ -15,11 +15,14 @@ public class CollisionTests
     {
         CECollider a = new CECollider(Scene.Box(new Vector3(0, 0, 0), new Vector2(1, 1)));
         CECollider b = new CECollider(Scene.Box(new Vector3(0.8f, 0.1f, 0), new Vector2(1, 1)));
+        CECollider apart = new CECollider(Scene.Box(new Vector3(0.8f, 1.5f, 0), new Vector2(1, 1)));
 
         CECollision collision = CECollision.ResolveCollision(a, b);
 
-        Assert.Equal(0.2f, Math.Abs(collision.impulse.x), 0.0001f);
+        // away from b
+        Assert.Equal(-0.2f, collision.impulse.x, 0.0001f);
         Assert.Equal(0, collision.impulse.y, 0.0001f);
+        Assert.Equal(Vector2.zero, CECollision.ResolveCollision(a, apart).impulse);
     }
 
     [Fact]

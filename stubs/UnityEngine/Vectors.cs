@@ -118,6 +118,8 @@ namespace UnityEngine
         public static float Abs(float f) => Math.Abs(f);
 
         public static float Sign(float f) => f >= 0 ? 1 : -1;
+
+        public static float Min(float a, float b) => Math.Min(a, b);
     }
 
     public struct Color

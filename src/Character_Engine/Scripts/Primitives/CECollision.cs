@@ -36,11 +36,13 @@ namespace CharacterEngine.Primitives
                 CEProjection p1 = new CEProjection(a, pairNormals[i]);
                 CEProjection p2 = new CEProjection(b, pairNormals[i]);
 
-                float overlap = Mathf.Abs(p1.max - p2.min);
+                float overlap = Mathf.Min(p1.max - p2.min, p2.max - p1.min);
+                if (overlap <= 0)
+                    return new CECollision();
                 if (i == 0 || overlap < minOverlap)
                 {
                     minOverlap = overlap;
-                    impulse = pairNormals[i] * minOverlap;
+                    impulse = pairNormals[i] * (p1.max - p2.min < p2.max - p1.min ? -minOverlap : minOverlap);
                 }
 
             }
