@@ -51,6 +51,14 @@ public class CharacterTests
 
         Assert.Equal(way, Math.Sign(character.position.x));
         Assert.InRange(character.position.y - 0.5f, 0.5f, 0.51f);
+
+        // let go, it speeds up no more
+        Input.SetAxis("Horizontal", 0);
+        float x = character.position.x;
+        Scene.Frames(1);
+        float step = character.position.x - x;
+        Scene.Frames(9);
+        Assert.Equal(step * 10, character.position.x - x, 0.001f);
     }
 
     [Fact]

@@ -30,6 +30,7 @@ namespace CharacterEngine.Controller
         private void MoveStep()
         {
             primitives.AddVelocity(moveVelocity);
+            moveVelocity = Vector2.zero;
         }
 
 
