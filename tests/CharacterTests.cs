@@ -23,11 +23,14 @@ public class CharacterTests
         return character.transform;
     }
 
-    [Fact]
-    public void CharacterFallsAndRestsOnTheGround()
+    // from above the ground, and from sunk into it
+    [Theory]
+    [InlineData(3)]
+    [InlineData(0.8f)]
+    public void CharacterFallsAndRestsOnTheGround(float y)
     {
         Scene.Box(new Vector3(0, 0, 0), new Vector2(200, 1));
-        Transform character = Character(new Vector3(0, 3, 0));
+        Transform character = Character(new Vector3(0, y, 0));
 
         Scene.Frames(100);
         float bottom = character.position.y - 0.5f;

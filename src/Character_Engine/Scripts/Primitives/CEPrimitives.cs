@@ -88,6 +88,7 @@ namespace CharacterEngine.Primitives
 
             finalPosition = projFinalPosition + collision.impulse;
             Vector3 finalVelocity = finalPosition - projFinalPosition;
+            transform.position += (Vector3)collider.BoxCast(position).impulse;
             Vector3 slidedVelocity = Vector3.Project(velocity, tangent);
             velocity = slidedVelocity;
 
