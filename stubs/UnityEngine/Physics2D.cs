@@ -60,8 +60,8 @@ namespace UnityEngine
         static float? Entry(BoxCollider2D box, Vector2 start, Vector2 end)
         {
             Quaternion turnBack = Quaternion.Inverse(box.transform.rotation);
-            Vector2 from = turnBack * (Vector3)(start - (Vector2)box.bounds.center);
-            Vector2 along = turnBack * (Vector3)(end - start);
+            Vector2 from = turnBack * (start - (Vector2)box.bounds.center);
+            Vector2 along = turnBack * (end - start);
             Vector2 half = Vector2.Scale(box.size, box.transform.lossyScale) / 2;
             float enter = 0, leave = 1;
 

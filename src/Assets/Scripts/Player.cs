@@ -10,7 +10,7 @@ public class Player : MonoBehaviour
 
     void Awake()
     {
-        controller = GetComponent<CharacterEngine.Controller.CEController>();
+        controller = GetComponent<CEController>();
     }
 
     void Start()

@@ -21,7 +21,7 @@ public class Test : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        Vector2 axis = (Vector2)(a.position - b.position).normalized; 
+        Vector2 axis = (a.position - b.position).normalized;
 
         CEProjection projA = new CEProjection(cec, axis);
         CEProjection projB = new CEProjection(cec1, axis);

@@ -19,7 +19,7 @@ namespace CharacterEngine.Primitives
         {
             for(int i = 0; i < 4; i++)
             {
-                Vector2 proj = (Vector2)(Vector3.Project(coll.GetPoint(i), axis));
+                Vector2 proj = Vector3.Project(coll.GetPoint(i), axis);
                 float val = proj.magnitude * Mathf.Sign(Vector2.Dot(proj, axis));
                 if(i == 0)
                 {
@@ -110,12 +110,12 @@ namespace CharacterEngine.Primitives
 
         public Vector2 GetPoint(int index)
         {
-            return position + (Vector2)(collider.transform.rotation * (Vector3)Vector2.Scale(localPoints[index], collider.transform.lossyScale));
+            return position + (Vector2)(collider.transform.rotation * Vector2.Scale(localPoints[index], collider.transform.lossyScale));
         }
 
         public Vector2 GetPoint(int index, Vector2 position)
         {
-            return position + (Vector2)(collider.transform.rotation * (Vector3)Vector2.Scale(localPoints[index], collider.transform.lossyScale));
+            return position + (Vector2)(collider.transform.rotation * Vector2.Scale(localPoints[index], collider.transform.lossyScale));
         }
 
         public Vector2 GetAABBPoint(int index)
@@ -141,7 +141,7 @@ namespace CharacterEngine.Primitives
 
         public bool ContainsPoint(Vector2 p)
         {
-            p = position + (Vector2)((UnityEngine.Quaternion.Inverse(collider.transform.rotation) * (Vector3)(p - position)));
+            p = position + (Vector2)(Quaternion.Inverse(collider.transform.rotation) * (p - position));
 
             bool contX = p.x > AABBMin.x && p.x < AABBMax.x;
             bool contY = p.y > AABBMin.y && p.y < AABBMax.y;
@@ -161,7 +161,7 @@ namespace CharacterEngine.Primitives
             CECollision result = new CECollision();
             for(int i = 0; i <= CEPrimitives.sweepResolution; i++)
             {
-                Vector2 translation = (dir.normalized * (distance * ((float)i / CEPrimitives.sweepResolution)));
+                Vector2 translation = dir.normalized * (distance * ((float)i / CEPrimitives.sweepResolution));
                 result = BoxCast(position + translation);
                 if (result.impulse.magnitude != 0)
                     break;
@@ -172,10 +172,10 @@ namespace CharacterEngine.Primitives
 
         public CECollision BoxCast(Vector2 position)
         {
-            int layerMask = LayerMask.GetMask(new[] { "Default" });
+            int layerMask = LayerMask.GetMask("Default");
 
             CECollision result = new CECollision();
-            RaycastHit2D hit = new(){};
+            RaycastHit2D hit = new RaycastHit2D();
             collider.enabled = false;
             for(int i = 0; i < edges.GetLength(0); i++)
             {
