@@ -19,8 +19,6 @@ namespace CharacterEngine.Primitives
         {
             CECollision result;
 
-            Vector2 finalNormal = Vector2.zero;
-
             // the resultant impulse to be applied to our position
             Vector2 impulse = Vector2.zero;
             float minOverlap = 0;
@@ -75,14 +73,13 @@ namespace CharacterEngine.Primitives
         {
             Vector2 tangent = Vector3.Cross((a - b).normalized, Vector3.forward);
             
-            Vector2 aP = a - p, bP = b - p;
+            Vector2 aP = a - p;
 
             return p + (Vector2)Vector3.Project(aP, tangent);
         }
 
         public static Vector2 ClosestVectorToPlane(Vector2 p, Vector2 normal, Vector2 position)
         {
-            Vector2 tangent = Vector3.Cross(normal, Vector3.forward);
             Vector2 dif = position - p;
 
             return p + (Vector2)Vector3.Project(dif, normal);

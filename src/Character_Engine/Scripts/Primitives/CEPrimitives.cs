@@ -70,9 +70,7 @@ namespace CharacterEngine.Primitives
         bool CollideAndSlide()
         {
             Vector2 position = transform.position;
-            Vector2 projFinalPosition = position + velocity * Time.fixedDeltaTime;
-            Vector2 finalPosition = projFinalPosition;
-            
+
             // scuffed but works
             CECollision collision = collider.SweepTest(velocity, velocity.magnitude * Time.fixedDeltaTime);
 
@@ -80,17 +78,13 @@ namespace CharacterEngine.Primitives
             if(collision.normal == Vector2.zero)
                 return false;
 
-            Vector2 point = collision.point;
             Vector2 normal = collision.normal, tangent = Vector3.Cross(normal, Vector3.forward);
             if(tangent.magnitude == 0)
                 tangent = Vector3.Cross(normal, Vector3.up);
             Debug.DrawRay(collision.point, collision.normal);
 
-            finalPosition = projFinalPosition + collision.impulse;
-            Vector3 finalVelocity = finalPosition - projFinalPosition;
             transform.position += (Vector3)collider.BoxCast(position).impulse;
-            Vector3 slidedVelocity = Vector3.Project(velocity, tangent);
-            velocity = slidedVelocity;
+            velocity = Vector3.Project(velocity, tangent);
 
             return true;
         }
