@@ -189,10 +189,10 @@ namespace CharacterEngine.Primitives
 
             if(hit)
             {
-                CECollider collider = new CECollider((BoxCollider2D)hit.collider);
-                CECollider ourCollider = new CEVirtualCollider(position, this.collider);
+                CECollider hitCollider = new CECollider((BoxCollider2D)hit.collider);
+                CECollider ourCollider = new CEVirtualCollider(position, collider);
 
-                result = CECollision.ResolveCollision(ourCollider, collider);
+                result = CECollision.ResolveCollision(ourCollider, hitCollider);
 
             }
             
